@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the named background clip once this object starts, looping unless loop is cleared.
+/// </summary>
+public class BGSBehaviour : MonoBehaviour {
+	
+    public string clipName = "menu";
+    public bool loop = true;
+	
+	void Start () {
+        AudioManager.PlayBGS(clipName,loop);
+	}
+	
+	void Update () {
+	
+	}
+}

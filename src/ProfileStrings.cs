@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ProfileStrings {
+	
+	public const string CURRENT_BGS = "Current.Bgs";
+}
