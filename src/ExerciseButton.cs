@@ -54,7 +54,7 @@ public class ExerciseButton : MonoBehaviour {
         {
             scene = "GameHearing";
         }
-        Options.Mode = GameModes.Carrer;
+        Options.Mode = GameModes.Exercice;
         Options.Level = level;
         Options.Clef = clef;
         Options.Type = type;

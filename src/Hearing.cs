@@ -25,7 +25,7 @@ public class Hearing : MonoBehaviour
             case HearingTypes.TonesSemitones:
                 buttons = buttonsToneSemitone;
             break;
-            case HearingTypes.Simple:
+            case HearingTypes.Triads:
                 buttons = buttonsEasy;
             break;
             case HearingTypes.Natural:

@@ -13,7 +13,7 @@ public enum Notes
 /// </summary>
 public enum Accidents
 {
-    None=0, Sharp=1, Flat=-1
+    None=0, Sharp=1, Flat=-1, Natural=2
 }
 
 public class CompleteNote

@@ -33,8 +33,8 @@ public class PracticeBackButton : MonoBehaviour
                 Application.LoadLevel("PracticeSelectType");
                 break;
             case "PracticeSelectScale":
-                // Hearing and melody modes never visit the comp screen.
-                if (Options.InputMode == InputModes.Hearing || Options.InputMode == InputModes.Melody)
+                // Hearing and tone/semitone modes never visit the comp screen.
+                if (Options.InputMode == InputModes.Hearing || Options.InputMode == InputModes.ToneSemitone)
                 {
                     Application.LoadLevel("PracticeSelectType");
                 }
@@ -50,12 +50,12 @@ public class PracticeBackButton : MonoBehaviour
                 Application.LoadLevel("PracticeSelectRoot");
                 break;
             case "PracticeSelectClef":
-                // The Intervals scale skips root and fix; melody skips only fix.
-                if (Options.Scale == Scales.Intervals)
+                // The chromatic scale skips root and fix; tone/semitone skips only fix.
+                if (Options.Scale == Scales.Chromatic)
                 {
                     Application.LoadLevel("PracticeSelectScale");
                 }
-                else if (Options.InputMode == InputModes.Melody)
+                else if (Options.InputMode == InputModes.ToneSemitone)
                 {
                     Application.LoadLevel("PracticeSelectRoot");
                 }

@@ -29,7 +29,7 @@ public class PracticeRootButton : MonoBehaviour
 		
 		// Tone/semitone practice, whether answered or heard, skips the fix-root step. Every other
 		// mode goes through PracticeSelectFix.
-		if ( Options.InputMode == InputModes.TonesSemitones || 
+		if ( Options.InputMode == InputModes.ToneSemitone || 
 			( Options.InputMode == InputModes.Hearing && Options.HearingType == HearingTypes.TonesSemitones ) )
 		{
 			if ( Options.InputMode == InputModes.Hearing )

@@ -94,7 +94,7 @@ public class SelectScaleGUI : MonoBehaviour
 
         // Fixing the root is offered only for scale-based modes and not for tone/semitone hearing;
         // in every other case fixRoot is forced to false each frame.
-        if(Options.InputMode != InputModes.Note && selectedScale != 0)
+        if(Options.InputMode != InputModes.ToneSemitone && selectedScale != 0)
         {
             if(Options.InputMode != InputModes.Hearing ||
                Options.HearingType != HearingTypes.TonesSemitones)
@@ -122,9 +122,9 @@ public class SelectScaleGUI : MonoBehaviour
         Options.Root = NoteArrays.CompleteFifthCycle[selectedRoot];
 
         if (fixRoot)
-            Options.Range.FixRoot = fixRoot;
+            Options.FixRoot = fixRoot;
         else
-            Options.Range.FixRoot = false;
+            Options.FixRoot = false;
 
         // Hearing mode needs no clef screen; Alto is set so a clef value is always present.
         if(Options.InputMode == InputModes.Hearing)

@@ -64,9 +64,9 @@ public class SelectTypeGUI : MonoBehaviour
             selectedType = newType;
         }
 
-        // Compound intervals are offered only outside note and hearing modes; otherwise comp keeps
+        // Compound intervals are offered only outside tone/semitone and hearing modes; otherwise comp keeps
         // its last value.
-        if(Options.InputMode != InputModes.Note && Options.InputMode != InputModes.Hearing)
+        if(Options.InputMode != InputModes.ToneSemitone && Options.InputMode != InputModes.Hearing)
         {
             bool newComp = GUI.Toggle(
                 compToggleRect,

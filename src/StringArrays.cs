@@ -16,6 +16,6 @@ public class Labels
 	/// </summary>
 	public static readonly string[] Mode = { "Tom e Semitom", "Classificação Básica", "Classificação Completa", "Auditivo" };
 	public static readonly string[] Type = { "Melódicos", "Melódicos Ascendentes", "Melódicos Descendentes", "Harmônicos", "Melódicos e Harmônicos" };
-	public static readonly string[] HearingType = { "Tônica, Terça, Quinta e Oitava", "Intervalos Naturais", "Intervalos Cromáticos", "Tom e Semitom" };
+	public static readonly string[] HearingType = { "Tom e Semitom", "Tônica, Terça, Quinta e Oitava", "Intervalos Naturais", "Intervalos Cromáticos" };
 	public static readonly string[] Scales = { "Escala Cromática", "Escala Diatônica Maior", "Escala Diatônica Menor" };
 }

@@ -1,0 +1,7 @@
+/// <summary>
+/// Clefs, in the order of NoteArrays.NoteOffsetForClef.
+/// </summary>
+public enum Clefs
+{
+	Treble, Bass, Alto
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A timed career round or free practice.
+/// </summary>
+public enum GameModes
+{
+	Exercice, Practice
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Hearing ranges, in the order of SelectTypeGUI's list.
+/// </summary>
+public enum HearingTypes
+{
+	TonesSemitones, Triads, Natural, Chromatic
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Answer modes, in the order of Labels.Mode.
+/// </summary>
+public enum InputModes
+{
+	ToneSemitone, Basic, Complete, Hearing
+}
