@@ -69,13 +69,9 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(methodName, options); }
-		public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessage(methodName, options); }
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour
 	{
@@ -228,12 +224,23 @@ namespace UnityEngine
 		public string path { get { return transform.parent == null ? name : transform.parent.gameObject.path + "/" + name; } }
 	}
 
-	/// <summary>Positions are kept in world space: moving a parent does not move its children.</summary>
+	/// <summary>Positions are kept in world space; moving a parent moves its children with it.</summary>
 	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		private Transform _parent;
-		public Vector3 position;
+		private Vector3 _position;
+
+		public Vector3 position
+		{
+			get { return _position; }
+			set
+			{
+				Vector3 delta = value - _position;
+				_position = value;
+				foreach(Transform child in children) child.position = child.position + delta;
+			}
+		}
 		/// <summary>The world size of the object's box, used for collider and renderer bounds.</summary>
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
@@ -248,7 +255,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		public Transform FindChild(string childName)
@@ -323,7 +329,7 @@ namespace UnityEngine
 			for(int i = 0; i < components.Count; i++)
 			{
 				MonoBehaviour mb = components[i] as MonoBehaviour;
-				if(mb == null || !Live(mb) || !mb.awoken || !mb.enabled) continue;
+				if(mb == null || !Live(mb) || !mb.awoken) continue;
 				if(method == "Start")
 				{
 					if(mb.started) continue;
