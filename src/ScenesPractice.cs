@@ -46,21 +46,15 @@ public static partial class Scenes
 	static void PracticeSelectRoot()
 	{
 		CompleteNote[] minor = NoteArrays.EquivalentFifthCycleMinor;
-		PracticeStep<PracticeRootButton>(Array.ConvertAll(NoteArrays.CompleteFifthCycle, KeyName), (b, i) => {
+		PracticeStep<PracticeRootButton>(Array.ConvertAll(NoteArrays.CompleteFifthCycle, NoteName), (b, i) => {
 			b.noteIndex = i;
-			b.minorTexture = Tex(KeyName(minor[i]) + "m");
+			b.minorTexture = Tex(NoteName(minor[i]) + "m");
 			GameObject label = new GameObject("Key");
 			label.transform.parent = b.transform;
 			label.transform.position = b.transform.position;
 			Sprite(label, b.name);
 			b.renderer.enabled = false;
 		});
-	}
-
-	/// <summary>A key's name, as its blank art is named: C, F#, Bb.</summary>
-	static string KeyName(CompleteNote note)
-	{
-		return note.Note + (note.Accident == Accidents.Sharp ? "#" : note.Accident == Accidents.Flat ? "b" : "");
 	}
 
 	static void Theory()
@@ -99,8 +93,8 @@ public static partial class Scenes
 		gui.selectScalePlaceholder = Placeholder("Scales", 60, 60, 300, 150);
 		gui.selectRootPlaceholder = Placeholder("Roots", 400, 60, 500, 300);
 		gui.fixRootTogglePlaceholder = Placeholder("FixToggle", 60, 400, 300, 40);
-		gui.rootTex = Array.ConvertAll(NoteArrays.CompleteFifthCycle, n => Tex(KeyName(n)));
-		gui.rootMinorTex = Array.ConvertAll(NoteArrays.EquivalentFifthCycleMinor, n => Tex(KeyName(n) + "m"));
+		gui.rootTex = Array.ConvertAll(NoteArrays.CompleteFifthCycle, n => Tex(NoteName(n)));
+		gui.rootMinorTex = Array.ConvertAll(NoteArrays.EquivalentFifthCycleMinor, n => Tex(NoteName(n) + "m"));
 		SendButton(gui, "Continue");
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,17 +8,6 @@ public class CareerTests : Harness
 	{
 		Profile.Create();
 		Profile.SetString("Name", name);
-	}
-
-	/// <summary>Taps a level: its game scene (another issue's) loads, or the player reports it missing.</summary>
-	static void AssertOpens(string level, string scene)
-	{
-		TextWriter console = Player.Out;
-		StringWriter output = new StringWriter();
-		Player.Out = output;
-		try { Do("tap " + level); }
-		finally { Player.Out = console; }
-		Assert.True(Scene == scene || output.ToString().Contains("'" + scene + "' is missing"), output.ToString());
 	}
 
 	[Fact]
@@ -163,7 +151,8 @@ public class CareerTests : Harness
 		Assert.DoesNotContain("animation Level2", Player.Played);
 		Assert.Null(Find("Level2/Lock"));
 		Assert.Empty(Player.Errors);
-		AssertOpens("Level2", "GameStaffComplete");
+		Do("tap Level2");
+		Assert.Equal("GameStaffComplete", Scene);
 		Assert.Equal(GameModes.Exercice, Options.Mode);
 		Assert.Equal(2, Options.Level);
 		Assert.Equal(Clefs.Bass, Options.Clef);
@@ -171,7 +160,8 @@ public class CareerTests : Harness
 		Player.Reset();
 		Options.InputMode = InputModes.Hearing;
 		Start("SelectExercise");
-		AssertOpens("Level1", "GameHearing");
+		Do("tap Level1");
+		Assert.Equal("GameHearing", Scene);
 		Assert.Equal(HearingTypes.TonesSemitones, Options.HearingType);
 	}
 

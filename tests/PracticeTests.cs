@@ -1,21 +1,8 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class PracticeTests : Harness, IDisposable
+public class PracticeTests : Harness
 {
-	StringWriter output = new StringWriter();
-
-	public PracticeTests() { Player.Out = output; }
-	public void Dispose() { Player.Out = Console.Out; }
-
-	/// <summary>The scene is open, or its load was asked while its builder is not yet registered.</summary>
-	void AssertAsked(string scene)
-	{
-		Assert.True(Scene == scene || output.ToString().Contains("Scene '" + scene + "' is missing"), scene + " was not asked for");
-	}
-
 	[Fact]
 	public void PracticeSetupStoresEachChoiceShowsTheBreadcrumbAndOpensTheGame()
 	{
@@ -31,7 +18,7 @@ public class PracticeTests : Harness, IDisposable
 		Do("tap D", "tap Fix");
 		Assert.Equal("Fundamental Fixa\nEscala Diatônica Menor\nIncluir Compostos\nMelódicos Ascendentes\nClassificação Básica", Text("Selection"));
 		Do("tap Back", "tap Back", "tap Back", "tap DiatonicMajor", "tap D", "tap Fix", "tap Bass");
-		AssertAsked("GameStaffComplete");
+		Assert.Equal("GameStaffComplete", Scene);
 		Assert.Equal(Types.AscMelodic, Options.Type);
 		Assert.True(Options.Comp);
 		Assert.Equal(Scales.DiatonicMajor, Options.Scale);
@@ -48,7 +35,7 @@ public class PracticeTests : Harness, IDisposable
 		Do("tap Hearing", "tap Natural", "tap Harmonic");
 		Assert.Equal("PracticeSelectScale", Scene);
 		Do("tap DiatonicMajor", "tap G", "tap Free");
-		AssertAsked("GameHearing");
+		Assert.Equal("GameHearing", Scene);
 		Assert.Equal(InputModes.Hearing, Options.InputMode);
 		Assert.Equal(HearingTypes.Natural, Options.HearingType);
 		Assert.Equal(Types.Harmonic, Options.Type);
@@ -66,7 +53,7 @@ public class PracticeTests : Harness, IDisposable
 		Options.HearingType = range;
 		Start(scene);
 		Do(scale == Scales.Chromatic ? "tap Chromatic" : "tap C");
-		AssertAsked(next);
+		Assert.Equal(next, Scene);
 	}
 
 	[Theory]
@@ -166,7 +153,7 @@ public class PracticeTests : Harness, IDisposable
 		Do("click 100 110", "click 850 80", "click 100 420", "tap Continue");
 		Assert.Equal("SelectClef", Scene);
 		Do("click 500 300", "tap Continue");
-		AssertAsked("GameStaffComplete");
+		Assert.Equal("GameStaffComplete", Scene);
 		Assert.Equal(GameModes.Practice, Options.Mode);
 		Assert.Equal(Scales.DiatonicMajor, Options.Scale);
 		Assert.Equal(Accidents.Flat, Options.Root.Accident);
@@ -182,7 +169,7 @@ public class PracticeTests : Harness, IDisposable
 		Start("SelectType");
 		Assert.DoesNotContain("compostos", Shown);
 		Do("click 600 110", "tap Continue", "tap Continue");
-		AssertAsked("GameHearing");
+		Assert.Equal("GameHearing", Scene);
 		Assert.Equal(HearingTypes.Triads, Options.HearingType);
 		Assert.Equal(Clefs.Alto, Options.Clef);
 	}
@@ -192,7 +179,7 @@ public class PracticeTests : Harness, IDisposable
 	{
 		Start("PracticeSettings");
 		Do("click 700 150", "tap PlayPractice");
-		AssertAsked("GameStaff");
+		Assert.Equal("GameStaff", Scene);
 		Assert.Equal(GameModes.Practice, Options.Mode);
 		Assert.Equal(Clefs.Alto, Options.Clef);
 		Assert.Equal(0, Options.MinHits);
