@@ -9,7 +9,8 @@ public enum Notes
 }
 
 /// <summary>
-/// Values equal the semitone shift each accidental applies.
+/// Values equal the semitone shift each accidental applies; Natural, which shifts nothing, has a
+/// value of its own.
 /// </summary>
 public enum Accidents
 {

@@ -75,7 +75,7 @@ public class GameTests : Harness
 		Assert.Equal(7, Sounded().Length);
 		Do("tap Music", "tap Music", "tap Music", "tap Music");
 		Assert.Equal("mute", Find("Music").renderer.material.mainTexture.name);
-		Assert.Contains("play bg4 on AudioManager loop", Player.Played);
+		Assert.Contains("play bg4 on AudioManager loop volume 0.2", Player.Played);
 		Assert.Contains("mute AudioManager", Player.Played);
 		Do("tap Quit");
 		Assert.Equal("SelectExercise", Scene);

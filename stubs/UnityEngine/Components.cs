@@ -80,7 +80,7 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			Player.Record("play " + (clip == null ? "(none)" : clip.name) + " on " + name + (loop ? " loop" : "") + (muted ? " muted" : ""));
+			Player.Record("play " + (clip == null ? "(none)" : clip.name) + " on " + name + (loop ? " loop" : "") + (volume != 1 ? " volume " + volume.ToString(System.Globalization.CultureInfo.InvariantCulture) : "") + (muted ? " muted" : ""));
 		}
 
 		public void PlayOneShot(AudioClip oneShot)
