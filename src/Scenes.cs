@@ -56,7 +56,6 @@ public static partial class Scenes
 		alert.layer = LayerMask.NameToLayer("Button");
 		alert.AddComponent<Collider>();
 		alert.AddComponent<BlockButton>();
-		Text("Question", "Deseja sair?", 380, 250, alert);
 		Button<ExitButtonConfirmation>("Yes", 330, 320, 140, 60, alert, -2).alert = alert;
 		ExitButtonConfirmation no = Button<ExitButtonConfirmation>("No", 490, 320, 140, 60, alert, -2);
 		no.alert = alert;

@@ -189,9 +189,8 @@ public static partial class Scenes
 	static void Victory()
 	{
 		VictoryController victory = Make("Victory", 0, 0, 960, 640).AddComponent<VictoryController>();
-		Text("Title", "Parabéns! Fase concluída", 380, 120);
-		victory.hitsField = Field("Hits", "Acertos", 250);
-		victory.missesField = Field("Misses", "Erros", 300);
+		victory.hitsField = Text("Hits", "0", 480, 250);
+		victory.missesField = Text("Misses", "0", 480, 300);
 		Button<GoButton>("Continue", 330, 440, 300, 60).scene = "SelectExercise";
 		Button<GoButton>("Menu", 330, 520, 300, 60).scene = "MainMenu";
 	}
@@ -199,9 +198,8 @@ public static partial class Scenes
 	static void Defeat()
 	{
 		DefeatController defeat = Make("Defeat", 0, 0, 960, 640).AddComponent<DefeatController>();
-		Text("Title", "Não foi desta vez", 380, 120);
-		defeat.hitsField = Field("Hits", "Acertos", 250);
-		defeat.missesField = Field("Misses", "Erros", 300);
+		defeat.hitsField = Text("Hits", "0", 480, 250);
+		defeat.missesField = Text("Misses", "0", 480, 300);
 		Button<GoButton>("Back", 330, 440, 300, 60).scene = "SelectExercise";
 		Button<GoButton>("Menu", 330, 520, 300, 60).scene = "MainMenu";
 	}
@@ -209,18 +207,10 @@ public static partial class Scenes
 	static void PracticeReport()
 	{
 		PracticeReportController report = Make("PracticeReport", 0, 0, 960, 640).AddComponent<PracticeReportController>();
-		Text("Title", "Fim do treino", 380, 120);
-		report.timeField = Field("Time", "Tempo", 200);
-		report.hitsField = Field("Hits", "Acertos", 250);
-		report.missesField = Field("Misses", "Erros", 300);
+		report.timeField = Text("Time", "0", 480, 200);
+		report.hitsField = Text("Hits", "0", 480, 250);
+		report.missesField = Text("Misses", "0", 480, 300);
 		Button<GoButton>("Again", 330, 440, 300, 60).scene = "SelectMode";
 		Button<GoButton>("Menu", 330, 520, 300, 60).scene = "MainMenu";
-	}
-
-	/// <summary>A labelled field of a round's result.</summary>
-	static TextMesh Field(string name, string label, float y)
-	{
-		Text(name + "Label", label, 280, y);
-		return Text(name, "0", 500, y);
 	}
 }
