@@ -188,29 +188,31 @@ public static partial class Scenes
 
 	static void Victory()
 	{
-		VictoryController victory = Make("Victory", 0, 0, 960, 640).AddComponent<VictoryController>();
+		VictoryController victory = Result<VictoryController>("Continue", "SelectExercise");
 		victory.hitsField = Text("Hits", "0", 480, 250);
 		victory.missesField = Text("Misses", "0", 480, 300);
-		Button<GoButton>("Continue", 330, 440, 300, 60).scene = "SelectExercise";
-		Button<GoButton>("Menu", 330, 520, 300, 60).scene = "MainMenu";
 	}
 
 	static void Defeat()
 	{
-		DefeatController defeat = Make("Defeat", 0, 0, 960, 640).AddComponent<DefeatController>();
+		DefeatController defeat = Result<DefeatController>("Back", "SelectExercise");
 		defeat.hitsField = Text("Hits", "0", 480, 250);
 		defeat.missesField = Text("Misses", "0", 480, 300);
-		Button<GoButton>("Back", 330, 440, 300, 60).scene = "SelectExercise";
-		Button<GoButton>("Menu", 330, 520, 300, 60).scene = "MainMenu";
 	}
 
 	static void PracticeReport()
 	{
-		PracticeReportController report = Make("PracticeReport", 0, 0, 960, 640).AddComponent<PracticeReportController>();
+		PracticeReportController report = Result<PracticeReportController>("Again", "SelectMode");
 		report.timeField = Text("Time", "0", 480, 200);
 		report.hitsField = Text("Hits", "0", 480, 250);
 		report.missesField = Text("Misses", "0", 480, 300);
-		Button<GoButton>("Again", 330, 440, 300, 60).scene = "SelectMode";
+	}
+
+	/// <summary>A scene that closes a round: its controller, the way on and the way to the menu.</summary>
+	static T Result<T>(string onward, string scene) where T : Component
+	{
+		Button<GoButton>(onward, 330, 440, 300, 60).scene = scene;
 		Button<GoButton>("Menu", 330, 520, 300, 60).scene = "MainMenu";
+		return Make(typeof(T).Name, 0, 0, 960, 640).AddComponent<T>();
 	}
 }
