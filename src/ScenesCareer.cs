@@ -85,7 +85,7 @@ public static partial class Scenes
 	static void SelectExercise()
 	{
 		Indicators();
-		Level(1, Clefs.Treble, Types.AscMelodic, false, new[] { Scales.DiatonicMajor }, new[] { Fifties.C }, true, HearingTypes.TonesSemitones);
+		Level(1, Clefs.Treble, Types.AscMelodic, false, new[] { Scales.DiatonicMajor }, new[] { Fifties.C }, false, HearingTypes.TonesSemitones);
 		Level(2, Clefs.Bass, Types.AllMelodic, false, new[] { Scales.DiatonicMajor, Scales.DiatonicMinor }, new[] { Fifties.C, Fifties.G, Fifties.F }, true, HearingTypes.Triads);
 		Level(3, Clefs.Treble, Types.Harmonic, false, new[] { Scales.DiatonicMajor, Scales.DiatonicMinor }, new[] { Fifties.C, Fifties.G, Fifties.D, Fifties.F, Fifties.BFlat }, false, HearingTypes.Triads);
 		Level(4, Clefs.Alto, Types.AllMelodic, false, new[] { Scales.DiatonicMajor, Scales.DiatonicMinor }, new[] { Fifties.C, Fifties.G, Fifties.D, Fifties.A, Fifties.F, Fifties.BFlat, Fifties.EFlat }, false, HearingTypes.Natural);
