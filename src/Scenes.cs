@@ -45,7 +45,7 @@ public static partial class Scenes
 		GoButton resume = Button<GoButton>("Continue", 330, 240, 300, 60);
 		resume.scene = "SelectExerciseMode";
 		resume.gameObject.AddComponent<ProfileDependent>();
-		ProfileValue profileName = Text("Name", string.Empty, 330, 300, resume.gameObject).gameObject.AddComponent<ProfileValue>();
+		ProfileValue profileName = Text("Name", string.Empty, 380, 250, resume.gameObject).gameObject.AddComponent<ProfileValue>();
 		profileName.key = "Name";
 		Button<GoButton>("Practice", 330, 320, 300, 60).scene = "SelectMode";
 		Button<TheoryButton>("Theory", 330, 400, 300, 60).file = "intervalos";

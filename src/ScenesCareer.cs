@@ -65,6 +65,7 @@ public static partial class Scenes
 			Sprite(Make("Progress", 580, y + 60, 200, 40, button.gameObject), "progress").gameObject.AddComponent<ProgressIndicator>();
 			Button<ChangeDifficultyButton>("Change", 820, y + 25, 60, 60, button.gameObject);
 		}
+		Button<GoButton>("Back", 20, 20, 60, 60).scene = "MainMenu";
 	}
 
 	static void SelectDifficulty()
@@ -73,6 +74,7 @@ public static partial class Scenes
 		for(int i = 0; i < Difficulties.Labels.Length; i++) {
 			Button<DifficultyButton>("Difficulty" + i, 330, 160 + 100 * i, 300, 80).difficulty = i;
 		}
+		Button<GoButton>("Back", 20, 20, 60, 60).scene = "SelectExerciseMode";
 	}
 
 	static void ChangeDifficultyConfirm()
