@@ -51,10 +51,7 @@ public static partial class Scenes
 		Button<TheoryButton>("Theory", 330, 400, 300, 60).file = "intervalos";
 		Button<GoButton>("About", 330, 480, 300, 60).scene = "About";
 		ExitButton exit = Button<ExitButton>("Exit", 20, 20, 60, 60);
-		GameObject alert = Make("Alert", 0, 0, 960, 640, null, -1);
-		Sprite(alert, "alert");
-		alert.layer = LayerMask.NameToLayer("Button");
-		alert.AddComponent<Collider>();
+		GameObject alert = Tappable("Alert", 0, 0, 960, 640, null, -1);
 		alert.AddComponent<BlockButton>();
 		Button<ExitButtonConfirmation>("Yes", 330, 320, 140, 60, alert, -2).alert = alert;
 		ExitButtonConfirmation no = Button<ExitButtonConfirmation>("No", 490, 320, 140, 60, alert, -2);
@@ -85,13 +82,20 @@ public static partial class Scenes
 		return renderer;
 	}
 
-	/// <summary>A tappable object on the Button layer with its tap sound and the given script.</summary>
-	static T Button<T>(string name, float x, float y, float width, float height, GameObject parent = null, float z = -1) where T : Component
+	/// <summary>An object on the Button layer that takes taps, showing a blank texture of its name.</summary>
+	static GameObject Tappable(string name, float x, float y, float width, float height, GameObject parent = null, float z = -1)
 	{
 		GameObject go = Make(name, x, y, width, height, parent, z);
 		Sprite(go, name);
 		go.layer = LayerMask.NameToLayer("Button");
 		go.AddComponent<Collider>();
+		return go;
+	}
+
+	/// <summary>A tappable object with its tap sound and the given script.</summary>
+	static T Button<T>(string name, float x, float y, float width, float height, GameObject parent = null, float z = -1) where T : Component
+	{
+		GameObject go = Tappable(name, x, y, width, height, parent, z);
 		go.AddComponent<SoundFeedback>().tapSound = Clip("tap");
 		return go.AddComponent<T>();
 	}

@@ -29,10 +29,7 @@ public static partial class Scenes
 	static void GameStaff()
 	{
 		// Tapping the staff sounds the pair again.
-		GameObject game = Make("Staff", 320, 110, 320, 260);
-		Sprite(game, "staff");
-		game.layer = LayerMask.NameToLayer("Button");
-		game.AddComponent<Collider>();
+		GameObject game = Tappable("Staff", 320, 110, 320, 260, null, 0);
 		game.AddComponent<AudioSource>();
 		Staff staff = game.AddComponent<Staff>();
 		staff.noteAudios = NoteClips();
@@ -95,10 +92,7 @@ public static partial class Scenes
 	static void GameHearing()
 	{
 		// Tapping the speaker sounds the pair again.
-		GameObject game = Make("Hearing", 380, 130, 200, 200);
-		Sprite(game, "speaker");
-		game.layer = LayerMask.NameToLayer("Button");
-		game.AddComponent<Collider>();
+		GameObject game = Tappable("Hearing", 380, 130, 200, 200, null, 0);
 		game.AddComponent<AudioSource>();
 		Hearing hearing = game.AddComponent<Hearing>();
 		hearing.noteAudios = NoteClips();

@@ -185,18 +185,18 @@ namespace UnityEngine
 		/// <summary>Calls the named method, private too, on every behaviour of an active object.</summary>
 		public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			if(destroyed || !isActive) return;
-			bool received = false;
-			foreach(Component c in components.ToArray())
-			{
-				if(c.destroyed || !(c is MonoBehaviour)) continue;
-				MethodInfo method = Engine.FindMethod(c.GetType(), methodName);
-				if(method == null || method.GetParameters().Length != 0) continue;
-				received = true;
-				Engine.Invoke(c, () => method.Invoke(c, null));
-			}
-			if(!received && options == SendMessageOptions.RequireReceiver)
+			if(!Deliver(methodName) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name + "!");
+		}
+
+		/// <summary>Calls the method on each behaviour; false when none of them has it.</summary>
+		private bool Deliver(string methodName)
+		{
+			bool received = false;
+			if(destroyed || !isActive) return received;
+			foreach(Component c in components.ToArray())
+				if(!c.destroyed && c is MonoBehaviour && Engine.Call(c, methodName)) received = true;
+			return received;
 		}
 
 		/// <summary>Sends the message to the object and to its active children, all the way down.</summary>
@@ -205,10 +205,7 @@ namespace UnityEngine
 			List<GameObject> targets = new List<GameObject>();
 			Gather(this, targets);
 			bool received = false;
-			foreach(GameObject go in targets)
-				foreach(Component c in go.components)
-					if(c is MonoBehaviour && Engine.FindMethod(c.GetType(), methodName) != null) received = true;
-			foreach(GameObject go in targets) go.SendMessage(methodName, SendMessageOptions.DontRequireReceiver);
+			foreach(GameObject go in targets) received |= go.Deliver(methodName);
 			if(!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("BroadcastMessage " + methodName + " has no receiver on " + name + "!");
 		}
@@ -301,10 +298,13 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Call(Component c, string name)
+		/// <summary>Calls the named method without parameters; false when the component has none.</summary>
+		internal static bool Call(Component c, string name)
 		{
 			MethodInfo method = FindMethod(c.GetType(), name);
-			if(method != null && method.GetParameters().Length == 0) Invoke(c, () => method.Invoke(c, null));
+			if(method == null || method.GetParameters().Length != 0) return false;
+			Invoke(c, () => method.Invoke(c, null));
+			return true;
 		}
 
 		internal static bool Live(Component c) { return !c.destroyed && c.owner.active; }

@@ -57,7 +57,6 @@ namespace UnityEngine
 				return false;
 			}
 			foreach(GameObject go in Engine.objects.ToArray()) if(!Engine.Kept(go)) Engine.DestroyNow(go);
-			Engine.coroutines.RemoveAll(c => c.owner.destroyed);
 			Application.loadedLevelName = name;
 			Engine.building = true;
 			try { build(); }
