@@ -272,6 +272,8 @@ public class Range
 		// The bass clef lowers a fixed root to octave 2, so it matches notes drawn in that clef's
 		// range.
 		if ( clef == Clefs.Bass && fixRoot ) rootNote.Octave = 2;
+		// The alto clef's notes end at F4, so its fixed root takes octave 3.
+		if ( clef == Clefs.Alto && fixRoot ) rootNote.Octave = 3;
 		
 		while ( !looping )
 		{
@@ -307,6 +309,7 @@ public class Range
 					{
 						CompleteNote equivalentRoot = NoteArrays.GetEquivalentRootNoteInMinorScale( rootNote );
 						if ( clef == Clefs.Bass && fixRoot ) equivalentRoot.Octave = 2;
+						if ( clef == Clefs.Alto && fixRoot ) equivalentRoot.Octave = 3;
 
 						if ( NoteArrays.GetIndexOfNote( randomNotes[0] ) != NoteArrays.GetIndexOfNote( equivalentRoot ) )
 						{

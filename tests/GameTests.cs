@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -285,6 +286,22 @@ public class GameTests : Harness
 				}
 				if(range.FixRoot) Assert.Equal(43, a);
 			}
+		}
+	}
+
+	[Fact]
+	public void AltoClefDrawsAFixedRootOfEitherDiatonicScaleInOctave3()
+	{
+		foreach(Scales scale in new[] { Scales.DiatonicMajor, Scales.DiatonicMinor }) {
+			Range range = new Range(new[] { 2, 36 }, true, new[] { 0, 12 }, true);
+			range.Clef = Clefs.Alto;
+			range.Scale = scale;
+			range.FixRoot = true;
+			range.RootNote = new CompleteNote(global::Notes.G, Accidents.None);
+			Task<CompleteNote[]> draw = Task.Run(range.RandomNoteInterval);
+			Assert.True(draw.Wait(5000), scale + " never drew its root");
+			CompleteNote root = new CompleteNote(scale == Scales.DiatonicMajor ? global::Notes.G : global::Notes.E, Accidents.None, 3);
+			Assert.Equal(NoteArrays.GetIndexOfNote(root), NoteArrays.GetIndexOfNote(draw.Result[0]));
 		}
 	}
 
