@@ -480,15 +480,15 @@ public class Profile {
 		
 		// Remove the id from the profile ids list.
 		int[] ids = PlayerPrefsX.GetIntArray(PROFILE_IDS_KEY);
-		// This assumes the current id is in the stored list exactly once. Otherwise the array
-		// length and the copy loop don't match.
-		int[] newIds = new int[ids.Length - 1];
+		// The copy is cut to the ids kept, so a current id missing from the list deletes none.
+		int[] newIds = new int[ids.Length];
 		int j = 0;
 		foreach (int id in ids) {
 			if (id != instance.current) {
 				newIds[j++] = id;
 			}
 		}
+		System.Array.Resize(ref newIds, j);
 		// If there are no more profiles...
 		if (newIds.Length == 0) {
 			// Delete the ids array.
@@ -504,9 +504,8 @@ public class Profile {
 		if (instance.current == instance.last) {
 			// Clear the profile.
 			instance.last = -1;
-			// Only the in-memory selection is cleared. The stored current-profile key still holds
-			// the deleted id.
 			instance.current = -1;
+			PlayerPrefs.SetInt(CURRENT_PROFILE_KEY, -1);
 		}
 		// Else...
 		else {
@@ -553,8 +552,8 @@ public class Profile {
 	/// Revert to the last profile.
 	/// </summary>
 	public static void Revert() {
-		// Only the in-memory id changes. The stored current profile is not updated, and last keeps
-		// its value.
+		// The stored current profile follows, and last keeps its value.
 		instance.current = instance.last;
+		PlayerPrefs.SetInt(CURRENT_PROFILE_KEY, instance.current);
 	}
 }

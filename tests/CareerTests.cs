@@ -60,6 +60,7 @@ public class CareerTests : Harness
 		Do("tap Cancel");
 		Assert.Equal("SwitchProfile", Scene);
 		Assert.Equal(1, Profile.Id);
+		Assert.Equal(1, PlayerPrefs.GetInt("Profile.Current"));
 		Do("click 650 190", "tap Delete");
 		Assert.Equal("SwitchProfile", Scene);
 		Assert.Equal(new[] { 1 }, Profile.IdsList);
@@ -68,6 +69,7 @@ public class CareerTests : Harness
 		Do("click 650 130", "tap Delete");
 		Assert.Equal("MainMenu", Scene);
 		Assert.Empty(Profile.IdsList);
+		Assert.Equal(-1, PlayerPrefs.GetInt("Profile.Current"));
 		Assert.Empty(Player.Errors);
 	}
 
@@ -183,6 +185,9 @@ public class CareerTests : Harness
 		Assert.Equal(string.Empty, Profile.GetString("Name"));
 		Profile.Switch(0);
 		Assert.Equal("Ana", Profile.GetString("Name"));
+		Profile.Switch(7);
+		Profile.Delete();
+		Assert.Equal(new[] { 3, 2, 0 }, Profile.IdsList);
 		Profile.Clear();
 		Assert.Equal(-1, Profile.Id);
 		Assert.Empty(Profile.IdsList);
