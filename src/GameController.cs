@@ -111,8 +111,8 @@ public class GameController : MonoBehaviour
 			}
 		}
 		// With MinHits above 0, reaching the error limit loses at once, even in the frame where
-		// time ran out. A MaxSequencedErrors of 0 therefore loses on the first check.
-		if(Options.MinHits > 0 && Score.SequencedMisses >= Options.MaxSequencedErrors) {
+		// time ran out. A MaxSequencedErrors of 0 is no limit, as in the briefing.
+		if(Options.MinHits > 0 && Options.MaxSequencedErrors > 0 && Score.SequencedMisses >= Options.MaxSequencedErrors) {
 			Application.LoadLevel("Defeat");
 		}
 	}

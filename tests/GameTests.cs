@@ -213,6 +213,10 @@ public class GameTests : Harness
 		Assert.Equal("1", Text("Misses"));
 		Do("tap Back");
 		Assert.Equal("SelectExercise", Scene);
+		Options.MaxSequencedErrors = 0;
+		Round(20, 7);
+		Do("tap Basic/3", "wait 2.1");
+		Assert.Equal("GameStaffComplete", Scene);
 	}
 
 	[Fact]
