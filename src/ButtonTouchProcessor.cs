@@ -56,14 +56,13 @@ public class ButtonTouchProcessor : TouchProcessor
             break;
             /* dedo levantado */
             case TouchPhase.Ended:
+            /* touch cancelada pelo sistema */
+            case TouchPhase.Canceled:
                 if(touches.ContainsKey(fingerId))
                 {
                     touches[fingerId].SendMessage("OnTouchExit", SendMessageOptions.DontRequireReceiver);
                     touches.Remove(fingerId);
                 }
-            break;
-            /* touch cancelada pelo sistema */
-            case TouchPhase.Canceled:
             break;
         }
 

@@ -24,7 +24,7 @@ public class TouchController : MonoBehaviour
 				_instance = FindObjectOfType(typeof(TouchController)) as TouchController;
 				if(_instance == null)
 				{
-					GameObject react = Instantiate(new GameObject()) as GameObject;
+					GameObject react = new GameObject();
 					react.name = defaultName;
 					_instance = react.AddComponent<TouchController>();
 				}

@@ -31,19 +31,6 @@ namespace UnityEngine
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy(Object obj) { if((object)obj != null) Engine.pendingDestroy.Add(obj); }
 
-		/// <summary>Copies a GameObject's name, activity, layer, position and scale; its components are not copied.</summary>
-		public static Object Instantiate(Object original)
-		{
-			GameObject source = original as GameObject;
-			if(source == null) throw new NotSupportedException("Instantiate copies GameObjects only");
-			GameObject copy = new GameObject(source.name + "(Clone)");
-			copy.layer = source.layer;
-			copy.transform.position = source.transform.position;
-			copy.transform.localScale = source.transform.localScale;
-			if(!source.active) copy.SetActiveRecursively(false);
-			return copy;
-		}
-
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach(Component c in Engine.components)
