@@ -73,26 +73,26 @@ public class AboutGUI : MonoBehaviour
 			
 			GUIStyle style = skin.label;
 			
-			string[] str = text.Split( ':' );
-			string str2 = text;
-			if ( str.Length > 1 )
+			string[] passedValues = text.Split( ':' );
+			string display = text;
+			if ( passedValues.Length > 1 )
 			{
-				switch ( str[0] )
+				switch ( passedValues[0] )
 				{
 					case "1":
 						style = skin.GetStyle( "title1" );
-						str2 = str[1];
+						display = passedValues[1];
 						break;
 					case "2":
 						style = skin.GetStyle( "title2" );
-						str2 = str[1];
+						display = passedValues[1];
 						break;
 				}
 				
 				
 			}
 			
-			GUILayout.Label( str2, style );
+			GUILayout.Label( display, style );
 			
 			// Layout rects are valid only during Repaint. Only the first line's height is kept,
 			// since it is the one rotated out next.

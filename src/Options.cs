@@ -207,19 +207,19 @@ public class Options
 	public static void CalculateRange() {
 		// Every mode uses the same 2 to 36 bound here. The interval array lists the allowed steps,
 		// and the last flag turns walk-through on or off.
-		int[] intItl = { 2, 36 };
+		int[] notesRange = { 2, 36 };
 		switch(instance.inputMode) {
 			case InputModes.ToneSemitone:
-				instance.range = new Range(intItl, true, new int[] { -2, -1, 1, 2 }, false);
+				instance.range = new Range(notesRange, true, new int[] { -2, -1, 1, 2 }, false);
 				break;
 			case InputModes.Basic:
 			case InputModes.Complete:
 				if(instance.comp) {
 					// Compound intervals widen the step to 23 in each direction, beyond the octave
 					// of 12.
-					instance.range = new Range(intItl, true, new int[] { -23, 23 }, true);
+					instance.range = new Range(notesRange, true, new int[] { -23, 23 }, true);
 				} else {
-					instance.range = new Range(intItl, true, new int[] { -12, 12 }, true);
+					instance.range = new Range(notesRange, true, new int[] { -12, 12 }, true);
 				}
 				break;
 			case InputModes.Hearing:

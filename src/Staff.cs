@@ -481,18 +481,18 @@ public class Staff : MonoBehaviour {
 		for (int i = 0; i < array.Length; i++) {
 			Transform auxiliar = array[i];
 			
-			Vector3 a = auxiliar.position;
+			Vector3 position = auxiliar.position;
 			// If the note is above...
 			if (index > topSpaceIndex + (i * 2)) {
 				auxiliar.gameObject.SetActiveRecursively(true);
-				a.y = noteFloor + (noteSpacing * (topSpaceIndex + 1 + (i * 2)));
-				auxiliar.position = a;
+				position.y = noteFloor + (noteSpacing * (topSpaceIndex + 1 + (i * 2)));
+				auxiliar.position = position;
 			}
 			// If the note is below...
 			else if (index < BOTTOM_SPACE_INDEX - (i * 2)) {
 				auxiliar.gameObject.SetActiveRecursively(true);
-				a.y = noteFloor + (noteSpacing * (BOTTOM_SPACE_INDEX - 1 - (i * 2)));
-				auxiliar.position = a;
+				position.y = noteFloor + (noteSpacing * (BOTTOM_SPACE_INDEX - 1 - (i * 2)));
+				auxiliar.position = position;
 			}
 			// If the note is on the staff...
 			else {

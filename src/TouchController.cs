@@ -24,9 +24,9 @@ public class TouchController : MonoBehaviour
 				_instance = FindObjectOfType(typeof(TouchController)) as TouchController;
 				if(_instance == null)
 				{
-					GameObject react = new GameObject();
-					react.name = defaultName;
-					_instance = react.AddComponent<TouchController>();
+					GameObject holder = new GameObject();
+					holder.name = defaultName;
+					_instance = holder.AddComponent<TouchController>();
 				}
 			}
 			return _instance;
