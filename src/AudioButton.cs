@@ -11,7 +11,7 @@ public class AudioButton : MonoBehaviour {
     {
         TouchController.AddTouchProcessor(typeof(ButtonTouchProcessor));
         AudioManager.SetBGSVolume(0.2f);
-        var bgs = Profile.GetInt("Current.Bgs", -1);
+        var bgs = Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
         if (bgs < 0)
         {
             // With no saved choice, state still holds the enum's zero value, so that option is
@@ -37,7 +37,7 @@ public class AudioButton : MonoBehaviour {
                 AudioManager.Unmute();
                 break;
         }
-        Profile.SetInt("Current.Bgs", (int)state);
+        Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
     }
 
     public Renderer icon;

@@ -14,7 +14,7 @@ public class AudioMenuButton : MonoBehaviour {
         AudioManager.SetBGSVolume(1);
         // Shares the "Current.Bgs" key with AudioButton, so a choice made in one carries over to
         // the other.
-        selectedMusic = (BGSOptions)Profile.GetInt("Current.Bgs", -1);
+        selectedMusic = (BGSOptions)Profile.GetInt(ProfileStrings.CURRENT_BGS, -1);
         SetState(selectedMusic);
         // Unmuting restores selectedMusic, so a profile saved as muted falls back to BGS1 to have
         // something to return to.
@@ -39,7 +39,7 @@ public class AudioMenuButton : MonoBehaviour {
                 AudioManager.Unmute();
                 break;
         }
-        Profile.SetInt("Current.Bgs", (int)state);
+        Profile.SetInt(ProfileStrings.CURRENT_BGS, (int)state);
     }
 
     public Renderer icon;

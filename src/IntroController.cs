@@ -11,7 +11,7 @@ public class IntroController : MonoBehaviour
 		this.ttl = Time.time + this.time;
 		// Intro music only starts when the stored Current.Bgs value is not 4, leaving that setting
 		// silent.
-		if(Profile.GetInt("Current.Bgs", -1) != 4) {
+		if(Profile.GetInt(ProfileStrings.CURRENT_BGS, -1) != (int)BGSOptions.Mute) {
 			AudioManager.PlayBGS("intro", false);
 		}
 	}

@@ -321,17 +321,17 @@ public class NoteArrays
         int rootIndex = GetIndexOfNoteInCompleteFifthCycle( root );
 		
 		// C major: the sharp spelling stays as it is.
-		if ( rootIndex == 7 ) return note;
+		if ( rootIndex == (int) Fifties.C ) return note;
 
         int noteIndex = GetIndexOfNoteInFifthCycle( note );
 
-	    if ( rootIndex > 7 )
+	    if ( rootIndex > (int) Fifties.C )
         {
             if ( note.Accident == Accidents.Sharp ) return note;
 
-            // rootIndex - 7 is the number of sharps. FifthCycle letters below that count (F for G
+            // rootIndex - C is the number of sharps. FifthCycle letters below that count (F for G
             // major) are written as the sharp of the letter below, for example F to E#.
-            if ( rootIndex - 7 > noteIndex )
+            if ( rootIndex - (int) Fifties.C > noteIndex )
             {
                 modifiedIndex = GetIndexOfNote( note ) - 1;
                 return new CompleteNote( NoteArrays.AllNotes[modifiedIndex].Note, Accidents.Sharp, NoteArrays.AllNotes[modifiedIndex].Octave );

@@ -28,7 +28,7 @@ public class Range
 	/// Defaults to C natural. The property returns a fresh array, so this object is not shared with
 	/// the table.
 	/// </summary>
-	private CompleteNote rootNote = NoteArrays.CompleteFifthCycle[7];
+	private CompleteNote rootNote = NoteArrays.CompleteFifthCycle[(int) Fifties.C];
 	
 	public Range() {}
 	

@@ -19,10 +19,10 @@ public class SelectScaleGUI : MonoBehaviour
         "Diatônica Menor",
     };
     /// <summary>
-    /// Index 7 into CompleteFifthCycle is the default root, used whenever the chromatic scale hides
+    /// C in CompleteFifthCycle is the default root, used whenever the chromatic scale hides
     /// the root grid.
     /// </summary>
-    private int selectedRoot = 7;
+    private int selectedRoot = (int)Fifties.C;
     public GameObject fixRootTogglePlaceholder;
     private Rect fixRootToggleRect;
     private bool fixRoot;
@@ -46,11 +46,11 @@ public class SelectScaleGUI : MonoBehaviour
         GUI.skin = skin;
 
         // Chromatic scale has no root choice, so the root snaps back to the default every frame.
-        int newRoot = 7;
+        int newRoot = (int)Fifties.C;
 
-        if(selectedScale != 0)
+        if(selectedScale != (int)Scales.Chromatic)
         {
-            if(selectedScale == 1)
+            if(selectedScale == (int)Scales.DiatonicMajor)
             {
                 newRoot = GUI.SelectionGrid(
                     position: selectRootRect,
@@ -59,7 +59,7 @@ public class SelectScaleGUI : MonoBehaviour
                     xCount: rootTex.Length/3,
                     style: skin.FindStyle("SelectionGrid"));                
             }
-            else if(selectedScale == 2)
+            else if(selectedScale == (int)Scales.DiatonicMinor)
             {
                 newRoot = GUI.SelectionGrid(
                     position: selectRootRect,
@@ -94,7 +94,7 @@ public class SelectScaleGUI : MonoBehaviour
 
         // Fixing the root is offered only for scale-based modes and not for tone/semitone hearing;
         // in every other case fixRoot is forced to false each frame.
-        if(Options.InputMode != InputModes.ToneSemitone && selectedScale != 0)
+        if(Options.InputMode != InputModes.ToneSemitone && selectedScale != (int)Scales.Chromatic)
         {
             if(Options.InputMode != InputModes.Hearing ||
                Options.HearingType != HearingTypes.TonesSemitones)
