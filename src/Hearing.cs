@@ -104,9 +104,7 @@ public class Hearing : MonoBehaviour
     {
         isPlayingNotes = true;
 
-        float time = MELODIC_TIME;
-
-        yield return new WaitForSeconds(time);
+        yield return new WaitForSeconds(MELODIC_TIME);
 
         int intervalIndex = NoteArrays.GetIndexOfNote(intervalNote);
 

@@ -458,8 +458,7 @@ public class Staff : MonoBehaviour {
 		// The flag is cleared only after the second note sounds. Stopping the coroutine early
 		// would leave replay blocked.
 		isPlayingNotes = true;
-		float time = MELODIC_TIME;
-		yield return new WaitForSeconds(time);
+		yield return new WaitForSeconds(MELODIC_TIME);
 		SoundNote(NoteArrays.GetIndexOfNote(intervalNote));
 		isPlayingNotes = false;
 	}
