@@ -104,7 +104,7 @@ public class PracticeSettingsGUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Not called from this class; presumably invoked by message from a button object.
+    /// Called by message from the play button.
     /// </summary>
     void PlayPractice()
     {
@@ -127,8 +127,8 @@ public class PracticeSettingsGUI : MonoBehaviour
         {
             rng.AddNotes(new int[] {6, 8, 10, 12, 14, 16});
 
-            // With both lines and spaces plus ledger notes, 6 and 16 are added twice; whether
-            // duplicates matter depends on Range.AddNotes.
+            // With both lines and spaces plus ledger notes, 6 and 16 are added twice, and
+            // Range.AddNotes keeps both, so those two notes are drawn twice as often.
             if(rangeAux)
                 rng.AddNotes(new int[] {0, 2, 4, 6, 16, 18, 20, 22});
         }
